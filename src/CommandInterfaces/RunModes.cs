@@ -1,0 +1,10 @@
+namespace CommandInterfaces
+{
+    /// <summary>
+    /// How a command runs.
+    /// </summary>
+    public enum RunModes
+    {
+        Silent,
+    }
+}

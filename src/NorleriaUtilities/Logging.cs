@@ -1,0 +1,24 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace NorleriaUtilities
+{
+    /// <summary>
+    /// Reports caught exceptions on standard error.
+    /// </summary>
+    public static class Logging
+    {
+        /// <summary>
+        /// Called inside a catch: names the method that caught the exception.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void LogException()
+        {
+            MethodBase Caller = new StackFrame(1).GetMethod();
+            string CallerName = Caller == null ? "an unknown method" : Caller.DeclaringType.FullName + "." + Caller.Name;
+            Console.Error.WriteLine("An exception was caught in " + CallerName);
+        }
+    }
+}
