@@ -457,6 +457,10 @@ namespace DataVectorBaseItems
                 // Copying AnnotationClass also copies all four packed display flags.
                 ADTCopy.m_AnnotationClass = this.m_AnnotationClass;
                 ADTCopy.m_YAxisType = this.m_YAxisType;
+                ADTCopy.m_DrawColor = this.m_DrawColor;
+                ADTCopy.m_Font_Name = this.m_Font_Name;
+                ADTCopy.m_Font_Style = this.m_Font_Style;
+                ADTCopy.m_Font_Size = this.m_Font_Size;
             }
             return true;
         }

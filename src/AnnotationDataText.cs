@@ -336,9 +336,8 @@ namespace DataVectorBaseItems
         /// </summary>
         public bool CopyTo(IAnnotationObject AnnotData)
         {
-            // Floating, XProportion, YProportion and EditableText are not copied, so the target
-            // keeps its own values for them. A target of another type is left untouched, and true
-            // is still returned.
+            // Every field but the ID is copied. A target of another type is left untouched, and
+            // true is still returned.
             AnnotationDataText ADTCopy = AnnotData as AnnotationDataText;
             if (ADTCopy != null)
             {
@@ -357,6 +356,10 @@ namespace DataVectorBaseItems
                 ADTCopy.m_PeaksUp = this.m_PeaksUp;
                 ADTCopy.m_ZOrder = this.m_ZOrder;
                 ADTCopy.m_YAxisType = this.m_YAxisType;
+                ADTCopy.m_Floating = this.m_Floating;
+                ADTCopy.m_XProportion = this.m_XProportion;
+                ADTCopy.m_YProportion = this.m_YProportion;
+                ADTCopy.m_EditableText = this.m_EditableText;
             }
             return true;
         }

@@ -21,7 +21,6 @@ namespace DataVectorBaseItems
 		{
 		private DateTime m_DateTime = new DateTime(1950,1,1,11,0,0);
 		private string m_Title = "";
-		private bool m_HasChanged;
 		private List<IChangeItem> m_ChangeList = new List<IChangeItem>();
 		private List<IVectorAxis> m_AxisObjects = new List<IVectorAxis>();
 		private IParamObjectManager paramObjectManager = new ParameterObjectManager();
@@ -185,14 +184,13 @@ namespace DataVectorBaseItems
 				{
 				return base.HasChanged;
 				}
-			// Setting the flag is also passed on to the stored original curve. The value sent is
-			// m_HasChanged, which no code in this file assigns, not the value just set.
+			// Setting the flag is also passed on to the stored original curve.
 			set
 				{
 				base.HasChanged = value;
 				if ( m_OriginalDataVector != null )
 					{
-					m_OriginalDataVector.HasChanged = this.m_HasChanged;
+					m_OriginalDataVector.HasChanged = value;
 					}
 				}
 			}

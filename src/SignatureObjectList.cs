@@ -236,9 +236,9 @@ namespace DataVectorBaseItems
 
             public void Reset()
             {
-                // Sets the position to 0, not -1. The next MoveNext therefore starts at the second
-                // entry.
-                m_Location = 0;
+                // Back before the first entry, as in the constructor, so the next MoveNext starts
+                // at the first entry.
+                m_Location = -1;
             }
 
             private SignatureInfo getcurrent()
