@@ -20,7 +20,7 @@ namespace NorleriaUtilities
         /// </summary>
         public static void DeepCopyObject(object Source, object Target)
         {
-            if (Source == null || !Source.GetType().IsInstanceOfType(Target))
+            if (!Source.GetType().IsInstanceOfType(Target))
             {
                 return;
             }

@@ -17,8 +17,7 @@ namespace NorleriaUtilities
         public static void LogException()
         {
             MethodBase Caller = new StackFrame(1).GetMethod();
-            string CallerName = Caller == null ? "an unknown method" : Caller.DeclaringType.FullName + "." + Caller.Name;
-            Console.Error.WriteLine("An exception was caught in " + CallerName);
+            Console.Error.WriteLine("An exception was caught in " + Caller.DeclaringType.FullName + "." + Caller.Name);
         }
     }
 }

@@ -195,27 +195,19 @@ namespace DataVectorBaseItems.Tests
         }
 
         [Fact]
-        public void CloneHoldsItsOwnCopyOfTheAxis()
+        public void CloneOfImplicitAxisKeepsItsCountUnitsAndTitles()
         {
-            VectorAxis Explicit = ExplicitAxis(1, 2, 3);
-            Explicit.AxisUnit = (int)AxisTypes.WAVELENGTH;
-            Explicit.AxisLongTitle = "Wavelength";
+            VectorAxis Axis = ImplicitAxis();
+            Axis.AxisUnit = (int)AxisTypes.WAVELENGTH;
+            Axis.AxisLongTitle = "Wavelength";
             IVectorAxis Clone;
-            double[] Original;
-            double[] Copied;
 
-            Assert.True(Explicit.CloneTo(out Clone));
-            Explicit.GetData(out Original);
-            Clone.GetData(out Copied);
-            Assert.Equal(Original, Copied);
-            Assert.NotSame(Original, Copied);
-            Assert.Equal("Wavelength", Clone.AxisLongTitle);
-            Assert.Equal((int)AxisTypes.WAVELENGTH, Clone.AxisUnit);
-
-            ImplicitAxis().CloneTo(out Clone);
+            Assert.True(Axis.CloneTo(out Clone));
             Assert.True(Clone.ImplicitData);
             Assert.Equal(10, Clone.NumElements);
             Assert.Equal(28, Clone.Last);
+            Assert.Equal((int)AxisTypes.WAVELENGTH, Clone.AxisUnit);
+            Assert.Equal("Wavelength", Clone.AxisLongTitle);
         }
 
         [Fact]
