@@ -198,7 +198,7 @@ namespace DataVectorBaseItems
             }
 
 
-            return true;
+            return TextAnnotData != null;
         }
 
 

@@ -167,7 +167,7 @@ namespace DataVectorBaseItems
         public bool CopyTo(IAnnotationObject AnnotData)
         {
             // AnnotationID is not copied, and a target of another type is left unchanged, with
-            // true still returned.
+            // false returned.
             AnnotationDataShape ADTCopy = AnnotData as AnnotationDataShape;
             if (ADTCopy != null)
             {
@@ -182,7 +182,7 @@ namespace DataVectorBaseItems
                 ADTCopy.m_ZOrder = this.m_ZOrder;
                 ADTCopy.m_YAxisType = this.m_YAxisType;
             }
-            return true;
+            return ADTCopy != null;
         }
 	}
 }

@@ -462,7 +462,7 @@ namespace DataVectorBaseItems
                 ADTCopy.m_Font_Style = this.m_Font_Style;
                 ADTCopy.m_Font_Size = this.m_Font_Size;
             }
-            return true;
+            return ADTCopy != null;
         }
     }
 }

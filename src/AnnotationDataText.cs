@@ -337,7 +337,7 @@ namespace DataVectorBaseItems
         public bool CopyTo(IAnnotationObject AnnotData)
         {
             // Every field but the ID is copied. A target of another type is left untouched, and
-            // true is still returned.
+            // false is returned.
             AnnotationDataText ADTCopy = AnnotData as AnnotationDataText;
             if (ADTCopy != null)
             {
@@ -361,7 +361,7 @@ namespace DataVectorBaseItems
                 ADTCopy.m_YProportion = this.m_YProportion;
                 ADTCopy.m_EditableText = this.m_EditableText;
             }
-            return true;
+            return ADTCopy != null;
         }
     }
 }

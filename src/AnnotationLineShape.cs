@@ -186,7 +186,7 @@ namespace DataVectorBaseItems
 
         /// <summary>
         /// Copies every field except AnnotationID, so a clone stays separately identifiable;
-        /// non-matching or null targets are ignored and true is still returned.
+        /// non-matching or null targets are ignored and false is returned.
         /// </summary>
         public bool CopyTo(IAnnotationObject AnnotData)
         {
@@ -211,7 +211,7 @@ namespace DataVectorBaseItems
                 LineAnnotData.m_YAxisType = this.m_YAxisType;
             }
 
-            return true;
+            return LineAnnotData != null;
         }
 
 

@@ -208,7 +208,7 @@ namespace DataVectorBaseItems
 
         /// <summary>
         /// Only copies into another AnnotationMultiRect; any other target, or null, is left
-        /// untouched and true is still returned.
+        /// untouched and false is returned.
         /// </summary>
         public bool CopyTo(IAnnotationObject AnnotData)
         {
@@ -263,7 +263,7 @@ namespace DataVectorBaseItems
             }
 
 
-            return true;
+            return MultipleRectAnnotData != null;
         }
 
 

@@ -227,9 +227,24 @@ namespace DataVectorBaseItems
 		/// <param name="AnnotationObject">This is the annotation to be removed.</param>
 		public void RemoveAnnotation(IAnnotationObject AnnotationObject)
 		{
-			// Removes silently and raises no event. The item's change handler stays attached, so
-			// later edits to a removed annotation are still reported.
+			// Removes silently and raises no event. The item's change handler is detached, so
+			// later edits to a removed annotation are no longer reported.
 			m_AnnotationObjects.Remove(AnnotationObject);
+			DetachAnnotationEvents(AnnotationObject);
+		}
+
+		//----------------------------------------------------------------
+		/// <summary>
+		/// This function detaches the holder's change handler from an annotation that leaves the list.
+		/// </summary>
+		/// <param name="AnnotData">This is the annotation that was removed.</param>
+		private void DetachAnnotationEvents(IAnnotationObject AnnotData)
+		{
+			ParamObject paramObj = AnnotData as ParamObject;
+			if (paramObj != null)
+			{
+				paramObj.AfterParamObjChange -= new ParamObjChangeHandler(AnnotParam_AfterParamObjChange);
+			}
 		}
 
 		//----------------------------------------------------------------
@@ -262,7 +277,11 @@ namespace DataVectorBaseItems
 		/// </summary>
 		public void ClearAnnotations()
 		{
-			// Clears without raising a change event and without detaching handlers from the items.
+			// Clears without raising a change event, and detaches the handlers from the items.
+			foreach (IAnnotationObject AnnotationObj in m_AnnotationObjects)
+			{
+				DetachAnnotationEvents(AnnotationObj);
+			}
 			m_AnnotationObjects.Clear();
 		}
 
@@ -281,6 +300,7 @@ namespace DataVectorBaseItems
 				{
 					if (m_AnnotationObjects[i].AnnotationType == AnnotationType)
 					{
+						DetachAnnotationEvents(m_AnnotationObjects[i]);
 						m_AnnotationObjects.RemoveAt(i);
 					}
 				}
@@ -301,6 +321,7 @@ namespace DataVectorBaseItems
                 {
                     if (m_AnnotationObjects[i].AnnotationType == AnnotationType && m_AnnotationObjects[i].StyleClass == StyleClass)
                     {
+                        DetachAnnotationEvents(m_AnnotationObjects[i]);
                         m_AnnotationObjects.RemoveAt(i);
                     }
                 }

@@ -173,7 +173,7 @@ namespace DataVectorBaseItems
         }
 
         /// <summary>
-        /// Returns true even when the target is null or not an AnnotationPeakSticks; nothing is
+        /// Returns false when the target is null or not an AnnotationPeakSticks; nothing is
         /// copied then.
         /// </summary>
         public bool CopyTo(IAnnotationObject AnnotData)
@@ -210,7 +210,7 @@ namespace DataVectorBaseItems
                 LineAnnotData.m_YAxisType = this.m_YAxisType;
             }
 
-            return true;
+            return LineAnnotData != null;
         }
 
 

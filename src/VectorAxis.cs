@@ -84,7 +84,6 @@ namespace DataVectorBaseItems
             {
                 Obj.NumElements = m_NumElements;
             }
-            Obj.NumPopulatedElements = NumPopulatedElements;
             Obj.AxisLongTitle = m_AxisLongTitle;
             Obj.AxisShortTitle = m_AxisShortTitle;
             if (m_DataArray != null)
@@ -94,6 +93,8 @@ namespace DataVectorBaseItems
                 // The target receives its own array, so the two axes do not share data.
                 Obj.SetData(DataArray);
             }
+            // Set after SetData, which resets the target's populated count to the full length.
+            Obj.NumPopulatedElements = NumPopulatedElements;
             return true;
         }
 
@@ -190,12 +191,12 @@ namespace DataVectorBaseItems
             {
                 double Response = 0.0;
 
-                if (NumElements != 0)
+                // A single element has no spacing, so 0 is returned.
+                if (NumElements > 1)
                 {
                     if (m_ImplicitData)
                     {
                         // Example: First 400, Last 4000, 10 elements gives |(400-4000)/9| = 400.
-                        // With a single element this divides by zero.
                         Response = Math.Abs((m_First - m_Last) / (NumElements - 1));
                     }
                     else
@@ -895,17 +896,17 @@ namespace DataVectorBaseItems
             MaxValue = 0.0;
             double Temp = 0.0;
 
-            int DataArrayLength = m_DataArray.GetLength(0);
+            int DataArrayLength = NumElements;
 
             if (StartIndex >= 0 && StartIndex < DataArrayLength
             && EndIndex >= 0 && EndIndex < DataArrayLength)
             {
-                // In implicit mode the values at the two end indices are treated as the extremes,
-                // which holds only for monotonic data.
+                // In implicit mode the positions are evenly spaced, so the computed positions at the
+                // two end indices are the extremes.
                 if (m_ImplicitData)
                 {
-                    MinValue = m_DataArray[StartIndex];
-                    MaxValue = m_DataArray[EndIndex];
+                    IndexToPosition(StartIndex, out MinValue);
+                    IndexToPosition(EndIndex, out MaxValue);
 
                     if (MinValue > MaxValue)
                     {

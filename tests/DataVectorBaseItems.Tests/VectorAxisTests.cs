@@ -148,6 +148,11 @@ namespace DataVectorBaseItems.Tests
             Axis.NumPopulatedElements = 10;
             Assert.Equal(4, Axis.NumPopulatedElements);
 
+            // An implicit axis has no array; its range is taken from the computed positions.
+            Assert.True(ImplicitAxis().GetMinMaxInRange(4, 1, out Min, out Max));
+            Assert.Equal(12, Min, 9);
+            Assert.Equal(18, Max, 9);
+
             // An empty axis has no range, so the last min and max stay.
             Axis.SetData(new double[0]);
             Assert.Equal(-3, Axis.MinValue);
@@ -195,8 +200,15 @@ namespace DataVectorBaseItems.Tests
         }
 
         [Fact]
-        public void CloneOfImplicitAxisKeepsItsCountUnitsAndTitles()
+        public void CloneKeepsCountUnitsTitlesAndPopulatedRange()
         {
+            VectorAxis Partial = ExplicitAxis(1, 2, 3, 4);
+            Partial.NumPopulatedElements = 2;
+            IVectorAxis PartialClone;
+            Assert.True(Partial.CloneTo(out PartialClone));
+            Assert.Equal(2, PartialClone.NumPopulatedElements);
+            Assert.Equal(2, PartialClone.MaxValue);
+
             VectorAxis Axis = ImplicitAxis();
             Axis.AxisUnit = (int)AxisTypes.WAVELENGTH;
             Axis.AxisLongTitle = "Wavelength";
