@@ -6,9 +6,9 @@ using NorleriaUtilities;
 namespace ParamObj
 {
     /// <summary>
-    /// Base of every parameter object: raises a change event before the first of nested
-    /// StartChange calls and after the last EndChange, and copies itself through the members
-    /// marked [Param] or [PersistOnly].
+    /// Base of every parameter object: raises a change event on every StartChange and after the
+    /// last of nested EndChange calls, and copies itself through the members marked [Param] or
+    /// [PersistOnly].
     /// </summary>
     public class ParamObject : ICloneable, IReportable
     {
