@@ -168,21 +168,21 @@ namespace DataVectorBaseItems
         {
             // AnnotationID is not copied, and a target of another type is left unchanged, with
             // false returned.
-            AnnotationDataShape ADTCopy = AnnotData as AnnotationDataShape;
-            if (ADTCopy != null)
+            AnnotationDataShape ShapeCopy = AnnotData as AnnotationDataShape;
+            if (ShapeCopy != null)
             {
-                ADTCopy.m_AnnotationType = this.m_AnnotationType;
-                ADTCopy.m_StyleClass = this.m_StyleClass;
-                ADTCopy.m_Left = this.m_Left;
-                ADTCopy.m_Right = this.m_Right;
-                ADTCopy.m_Top = this.m_Top;
-                ADTCopy.m_Bottom = this.m_Bottom;
-                ADTCopy.m_LineThickness = this.m_LineThickness;
-                ADTCopy.m_DrawColor = this.m_DrawColor;
-                ADTCopy.m_ZOrder = this.m_ZOrder;
-                ADTCopy.m_YAxisType = this.m_YAxisType;
+                ShapeCopy.m_AnnotationType = this.m_AnnotationType;
+                ShapeCopy.m_StyleClass = this.m_StyleClass;
+                ShapeCopy.m_Left = this.m_Left;
+                ShapeCopy.m_Right = this.m_Right;
+                ShapeCopy.m_Top = this.m_Top;
+                ShapeCopy.m_Bottom = this.m_Bottom;
+                ShapeCopy.m_LineThickness = this.m_LineThickness;
+                ShapeCopy.m_DrawColor = this.m_DrawColor;
+                ShapeCopy.m_ZOrder = this.m_ZOrder;
+                ShapeCopy.m_YAxisType = this.m_YAxisType;
             }
-            return ADTCopy != null;
+            return ShapeCopy != null;
         }
 	}
 }

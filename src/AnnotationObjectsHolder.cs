@@ -371,17 +371,17 @@ namespace DataVectorBaseItems
 		public void SendObjectToBack(IAnnotationObject AnnotationObject, object ChildChange)
 		{
 			//update the z-order value
-			int topZOrder = 0;
+			int backZOrder = 0;
 			// The highest value is the back. Starting at 0 means an empty list, or all-negative
 			// orders, gives the moved object a ZOrder of 1.
 			foreach (IAnnotationObject annot in m_AnnotationObjects)
 			{
-				if (annot.ZOrder > topZOrder)
-					topZOrder = annot.ZOrder;
+				if (annot.ZOrder > backZOrder)
+					backZOrder = annot.ZOrder;
 			}
 			// Example: orders {0,3,7} give the moved object 8. It is already in the list, so its
 			// old value also counts in finding the maximum.
-			AnnotationObject.ZOrder = topZOrder + 1;
+			AnnotationObject.ZOrder = backZOrder + 1;
 
 			//re-sort the annotations list in
 			//descending order of their z-value

@@ -178,39 +178,39 @@ namespace DataVectorBaseItems
         /// </summary>
         public bool CopyTo(IAnnotationObject AnnotData)
         {
-            AnnotationPeakSticks LineAnnotData;
+            AnnotationPeakSticks SticksAnnotData;
 
-            LineAnnotData = AnnotData as AnnotationPeakSticks;
+            SticksAnnotData = AnnotData as AnnotationPeakSticks;
 
-            if (LineAnnotData != null)
+            if (SticksAnnotData != null)
             {
-                LineAnnotData.m_AnnotationType = m_AnnotationType;
-                LineAnnotData.m_StyleClass = m_StyleClass;
-                LineAnnotData.m_Left = m_Left;
-                LineAnnotData.m_Right = m_Right;
-                LineAnnotData.m_Top = m_Top;
-                LineAnnotData.m_Bottom = m_Bottom;
-                LineAnnotData.m_LineThickness = m_LineThickness;
+                SticksAnnotData.m_AnnotationType = m_AnnotationType;
+                SticksAnnotData.m_StyleClass = m_StyleClass;
+                SticksAnnotData.m_Left = m_Left;
+                SticksAnnotData.m_Right = m_Right;
+                SticksAnnotData.m_Top = m_Top;
+                SticksAnnotData.m_Bottom = m_Bottom;
+                SticksAnnotData.m_LineThickness = m_LineThickness;
 
-                LineAnnotData.m_LineToCurve = this.m_LineToCurve;
+                SticksAnnotData.m_LineToCurve = this.m_LineToCurve;
 
-                LineAnnotData.m_StickColor = this.m_StickColor;
+                SticksAnnotData.m_StickColor = this.m_StickColor;
 
                 // Cleared first so the target ends with exactly the source's sticks, in the same
                 // order, with no shared list.
-                LineAnnotData.m_StickList.Clear();
+                SticksAnnotData.m_StickList.Clear();
 
                 foreach (double i_double in this.m_StickList)
                 {
-                    LineAnnotData.m_StickList.Add(i_double);
+                    SticksAnnotData.m_StickList.Add(i_double);
                 }
 
                 // AnnotationID is not copied, so the clone keeps its own ID.
-                LineAnnotData.m_ZOrder = m_ZOrder;
-                LineAnnotData.m_YAxisType = this.m_YAxisType;
+                SticksAnnotData.m_ZOrder = m_ZOrder;
+                SticksAnnotData.m_YAxisType = this.m_YAxisType;
             }
 
-            return LineAnnotData != null;
+            return SticksAnnotData != null;
         }
 
 

@@ -498,17 +498,17 @@ namespace DataVectorBaseItems
 		public IDataVector CreateDataAtChangeIndex(int index, object AppContextObj)
 			{
 			IContainerContext ConCxt = null;
-			IMacroContext mac1 = null;
+			IMacroContext MacroCxt = null;
 			IDataVector OriginalDataObj = this.OriginalData;
 			IDataVector ret = OriginalDataObj;
 			// The changed flag of the original is kept and restored at the end, since replaying
 			// commands can set it.
-			bool dummy = ret != null && ret.HasChanged;
+			bool OriginalHasChanged = ret != null && ret.HasChanged;
 
 			IAppContext appContext = AppContextObj as IAppContext;
 			if (appContext != null)
 				{
-				mac1 = appContext.MacroContext;
+				MacroCxt = appContext.MacroContext;
 				ConCxt = appContext.ContainerContext;
 				}
 
@@ -533,7 +533,7 @@ namespace DataVectorBaseItems
 				for (int i = 0; i < index; i++)
 					{
 					IChangeItem ci = this.ChangeList[i];
-					ICommandInterface tempCmd = mac1.CreateInitializedCommand(ci.CommandXML);
+					ICommandInterface tempCmd = MacroCxt.CreateInitializedCommand(ci.CommandXML);
 					if ( tempCmd != null)
 						{
 						tempCmd.Run(RunModes.Silent, appContext);
@@ -553,7 +553,7 @@ namespace DataVectorBaseItems
 					ret.OriginalData = this.OriginalData;
 					}
 
-				ret.HasChanged = dummy;
+				ret.HasChanged = OriginalHasChanged;
 				ConCxt.SetActiveContainer(OldContainer);
 
 				}

@@ -58,37 +58,37 @@ namespace DataVectorBaseItems
 			{
 			double InternalValue = 0;
 			double[] DataArray = null;
-			double MinTheta = 10000;
-			double MaxTheta = -10000;
+			double MinAmplitude = 10000;
+			double MaxAmplitude = -10000;
 
 			double StepSize = (LastValue - FirstValue) / (NumPoints - 1);
 			IVectorAxis AngleAxis = null;
-			IVectorAxis ArgumentAxis = null;
+			IVectorAxis AmplitudeAxis = null;
 			this.StartObjectChange();
 			this.Title = newTitle;
 			// Axis 0 holds the sine values and becomes Y; axis 1 becomes the implicit X axis. Both
 			// axes must exist, so NumberOfAxes must be at least 2.
-			this.GetAxisByIndex(0,out ArgumentAxis);
+			this.GetAxisByIndex(0,out AmplitudeAxis);
 			this.GetAxisByIndex(1,out AngleAxis);
 			AngleAxis.ImplicitData = true;
-			ArgumentAxis.ImplicitData = false;
+			AmplitudeAxis.ImplicitData = false;
 			DataArray = new double[NumPoints];
 			InternalValue = FirstValue;
 			for (int Index = 0; Index < NumPoints; Index++)
 				{
 				DataArray[Index] = Math.Sin(InternalValue) * AmplitudeScale;
 				InternalValue += StepSize;
-				if (MinTheta > DataArray[Index])
+				if (MinAmplitude > DataArray[Index])
 					{
-					MinTheta = DataArray[Index];
+					MinAmplitude = DataArray[Index];
 					}
-				if (MaxTheta < DataArray[Index])
+				if (MaxAmplitude < DataArray[Index])
 					{
-					MaxTheta = DataArray[Index];
+					MaxAmplitude = DataArray[Index];
 					}
 				}
 
-			ArgumentAxis.SetData(DataArray);
+			AmplitudeAxis.SetData(DataArray);
 
 			AngleAxis.AxisLongTitle = "";
 			AngleAxis.AxisShortTitle = "";
@@ -96,21 +96,21 @@ namespace DataVectorBaseItems
 			AngleAxis.AxisUnitTextShort = "";
 			AngleAxis.AxisUnitTextLong = "";
 
-			ArgumentAxis.AxisLongTitle = "";
-			ArgumentAxis.AxisShortTitle = "";
-			ArgumentAxis.AxisUnit = (int)AxisTypes.independent;
-			ArgumentAxis.AxisUnitTextShort = "";
-			ArgumentAxis.AxisUnitTextLong = "";
+			AmplitudeAxis.AxisLongTitle = "";
+			AmplitudeAxis.AxisShortTitle = "";
+			AmplitudeAxis.AxisUnit = (int)AxisTypes.independent;
+			AmplitudeAxis.AxisUnitTextShort = "";
+			AmplitudeAxis.AxisUnitTextLong = "";
 
 			AngleAxis.DimensionType = DimensionTypes.X;
-			ArgumentAxis.DimensionType = DimensionTypes.Y;
+			AmplitudeAxis.DimensionType = DimensionTypes.Y;
 
 			AngleAxis.First = FirstValue;
 			AngleAxis.Last = LastValue;
 			AngleAxis.NumElements = DataArray.GetLength(0);
 
-			ArgumentAxis.First = 0.0;
-			ArgumentAxis.Last = 100.0;
+			AmplitudeAxis.First = 0.0;
+			AmplitudeAxis.Last = 100.0;
 
 			this.EndObjectChange();
 			return (true);
@@ -126,17 +126,17 @@ namespace DataVectorBaseItems
 			{
 			double InternalValue = 0;
 			double[] DataArray = null;
-			double MinTheta = 10000;
-			double MaxTheta = -10000;
+			double MinAmplitude = 10000;
+			double MaxAmplitude = -10000;
 
 			IVectorAxis AngleAxis = null;
-			IVectorAxis ArgumentAxis = null;
+			IVectorAxis AmplitudeAxis = null;
 			this.StartObjectChange();
-			this.GetAxisByIndex(0, out ArgumentAxis);
+			this.GetAxisByIndex(0, out AmplitudeAxis);
 			this.GetAxisByIndex(1, out AngleAxis);
 
 			AngleAxis.ImplicitData = true;
-			ArgumentAxis.ImplicitData = false;
+			AmplitudeAxis.ImplicitData = false;
 
 			DataArray = new double[NumPoints];
 			InternalValue = InitialValue;
@@ -144,17 +144,17 @@ namespace DataVectorBaseItems
 				{
 				DataArray[Index] = Math.Sin(InternalValue);
 				InternalValue += StepSize;
-				if (MinTheta > DataArray[Index])
+				if (MinAmplitude > DataArray[Index])
 					{
-					MinTheta = DataArray[Index];
+					MinAmplitude = DataArray[Index];
 					}
-				if (MaxTheta < DataArray[Index])
+				if (MaxAmplitude < DataArray[Index])
 					{
-					MaxTheta = DataArray[Index];
+					MaxAmplitude = DataArray[Index];
 					}
 				}
 
-			ArgumentAxis.SetData(DataArray);
+			AmplitudeAxis.SetData(DataArray);
 
 			AngleAxis.AxisLongTitle = "Angle";
 			AngleAxis.AxisShortTitle = "Angle (radians)";
@@ -162,22 +162,22 @@ namespace DataVectorBaseItems
 			AngleAxis.AxisUnitTextShort = "Angle";
 			AngleAxis.AxisUnitTextLong = "Angle (radians)";
 
-			ArgumentAxis.AxisLongTitle = "Amplitude";
-			ArgumentAxis.AxisShortTitle = "Amplitude of sin wave";
-			ArgumentAxis.AxisUnit = (int)AxisTypes.independent;
-			ArgumentAxis.AxisUnitTextShort = "Amplitude";
-			ArgumentAxis.AxisUnitTextLong = "Amplitude of sin wave";
+			AmplitudeAxis.AxisLongTitle = "Amplitude";
+			AmplitudeAxis.AxisShortTitle = "Amplitude of sin wave";
+			AmplitudeAxis.AxisUnit = (int)AxisTypes.independent;
+			AmplitudeAxis.AxisUnitTextShort = "Amplitude";
+			AmplitudeAxis.AxisUnitTextLong = "Amplitude of sin wave";
 
 			AngleAxis.DimensionType = DimensionTypes.X;
-			ArgumentAxis.DimensionType = DimensionTypes.Y;
+			AmplitudeAxis.DimensionType = DimensionTypes.Y;
 
 			AngleAxis.First = InitialValue;
 			// The loop adds one step past the final sample, so that step is subtracted again.
 			AngleAxis.Last = InternalValue - StepSize;
 			AngleAxis.NumElements = DataArray.GetLength(0);
 
-			ArgumentAxis.First = 0.0;
-			ArgumentAxis.Last = 100.0;
+			AmplitudeAxis.First = 0.0;
+			AmplitudeAxis.Last = 100.0;
 
 			this.EndObjectChange();
 			return (true);

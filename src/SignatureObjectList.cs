@@ -241,7 +241,7 @@ namespace DataVectorBaseItems
                 m_Location = -1;
             }
 
-            private SignatureInfo getcurrent()
+            private SignatureInfo GetCurrent()
             {
                 SignatureInfo Return = null;
 
@@ -267,7 +267,7 @@ namespace DataVectorBaseItems
             {
                 get
                 {
-                    return getcurrent();
+                    return GetCurrent();
                 }
             }
 
@@ -275,7 +275,7 @@ namespace DataVectorBaseItems
             {
                 get
                 {
-                    return getcurrent();
+                    return GetCurrent();
                 }
             }
 

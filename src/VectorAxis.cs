@@ -514,7 +514,7 @@ namespace DataVectorBaseItems
                 Result = true;
                 // Direction is first guessed from min/max. With more than one populated point, it
                 // is then taken from the first and last populated values.
-                bool DataDirection = false; // false ascending  true decending
+                bool DataDescending = false;
                 double LocalMin = 0.0;
                 double LocalMax = 0.0;
 
@@ -525,7 +525,7 @@ namespace DataVectorBaseItems
                 }
                 else
                 {
-                    DataDirection = true;
+                    DataDescending = true;
                     LocalMin = m_MaxValue;
                     LocalMax = m_MinValue;
                 }
@@ -533,10 +533,10 @@ namespace DataVectorBaseItems
                 if(NumPopulatedElements > 1)
                 {
                     // To calculate the direction we use only the populated elements.
-                    DataDirection = false;
+                    DataDescending = false;
                     if (m_DataArray[0] > m_DataArray[NumPopulatedElements - 1])
                     {
-                        DataDirection = true;
+                        DataDescending = true;
                     }
                 }
 
@@ -545,7 +545,7 @@ namespace DataVectorBaseItems
                 // descending data.
                 if (Position >= LocalMin && Position <= LocalMax)
                 {
-                    if (!DataDirection)
+                    if (!DataDescending)
                     {
                         int NumPopulated = NumPopulatedElements;
                         Index = NumPopulated - 1;
@@ -592,7 +592,7 @@ namespace DataVectorBaseItems
                 }
                 else if (Position < LocalMin)
                 {
-                    if (!DataDirection)
+                    if (!DataDescending)
                     {
                         Index = 0;
                     }
@@ -603,7 +603,7 @@ namespace DataVectorBaseItems
                 }
                 else // (Position > Max)
                 {
-                    if (!DataDirection)
+                    if (!DataDescending)
                     {
                         Index = NumPopulatedElements - 1;
                     }
@@ -724,15 +724,15 @@ namespace DataVectorBaseItems
             else
             {
                 double LeftValue = 0;
-                double RigthValue = 0;
+                double RightValue = 0;
 
                 // Start and end are ordered by value, but in descending data StartIndex can end up
                 // above EndIndex. The abs in the NumPoints calculation covers this.
                 LeftValue = Math.Min(StartValue, EndValue);
-                RigthValue = Math.Max(StartValue, EndValue);
+                RightValue = Math.Max(StartValue, EndValue);
 
                 PositionToIndex(LeftValue, out StartIndex);
-                PositionToIndex(RigthValue, out EndIndex);
+                PositionToIndex(RightValue, out EndIndex);
 
                 if (StartIndex < 0 && EndIndex < 0)
                 {
@@ -879,11 +879,11 @@ namespace DataVectorBaseItems
         {
             if (m_DataArray != null)
             {
-                int TempIndex1 = 0;
-                int TempIndex2 = 0;
+                int MinIndex = 0;
+                int MaxIndex = 0;
 
                 // Covers only the populated range 0..NumPopulatedElements-1.
-                BasicMathOperations.BasicArrayMath.MinMax(m_DataArray, 0, m_NumPopulatedElements - 1, ref m_MinValue, ref m_MaxValue, ref TempIndex1, ref TempIndex2);
+                BasicMathOperations.BasicArrayMath.MinMax(m_DataArray, 0, m_NumPopulatedElements - 1, ref m_MinValue, ref m_MaxValue, ref MinIndex, ref MaxIndex);
             }
 
             return true;
@@ -918,8 +918,8 @@ namespace DataVectorBaseItems
                 }
                 else
                 {
-                    int TempIndex1 = 0;
-                    int TempIndex2 = 0;
+                    int MinIndex = 0;
+                    int MaxIndex = 0;
 
                     // The indices are swapped so the scan always runs from low to high.
                     if (StartIndex > EndIndex)
@@ -929,7 +929,7 @@ namespace DataVectorBaseItems
                         EndIndex = (int)Temp;
                     }
 
-                    Result = BasicMathOperations.BasicArrayMath.MinMax(m_DataArray, StartIndex, EndIndex, ref MinValue, ref MaxValue, ref TempIndex1, ref TempIndex2);
+                    Result = BasicMathOperations.BasicArrayMath.MinMax(m_DataArray, StartIndex, EndIndex, ref MinValue, ref MaxValue, ref MinIndex, ref MaxIndex);
                 }
             }
 
