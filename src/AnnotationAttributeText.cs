@@ -136,9 +136,7 @@ namespace DataVectorBaseItems
             }
             set
             {
-                int old_value = this.m_StyleClass;
-
-                if (value != old_value)
+                if (value != this.m_StyleClass)
                 {
                     this.m_StyleClass = value;
                 }
@@ -154,9 +152,7 @@ namespace DataVectorBaseItems
             }
             set
             {
-                int old_value = m_ZOrder;
-
-                if (old_value != value)
+                if (m_ZOrder != value)
                 {
                     m_ZOrder = value;
                 }

@@ -191,9 +191,7 @@ namespace DataVectorBaseItems
             {
                 // The compare-before-assign has no side effect today; assigning an equal value
                 // leaves the object unchanged either way.
-                int old_value = this.m_StyleClass;
-
-                if (value != old_value)
+                if (value != this.m_StyleClass)
                 {
                     this.m_StyleClass = value;
                 }
@@ -209,9 +207,7 @@ namespace DataVectorBaseItems
             }
             set
             {
-                int old_value = m_ZOrder;
-
-                if (old_value != value)
+                if (m_ZOrder != value)
                 {
                     m_ZOrder = value;
                 }

@@ -475,9 +475,6 @@ namespace DataVectorBaseItems
 				AnnotData.AttachToCurve = AttachToCurve;
 				AnnotData.RotateText = RotateText;
 				AnnotData.StyleClass = StyleClass;
-				// AttachToCurve is assigned a second time here. The value is the same, so the
-				// result does not change.
-				AnnotData.AttachToCurve = AttachToCurve;
 				AnnotData.DrawColor = DrawColor;
 				AnnotData.Font_Name = Font_Name;
 				AnnotData.Font_Style = Font_Style;

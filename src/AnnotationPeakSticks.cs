@@ -134,9 +134,7 @@ namespace DataVectorBaseItems
             }
             set
             {
-                int old_value = this.m_StyleClass;
-
-                if (value != old_value)
+                if (value != this.m_StyleClass)
                 {
                     this.m_StyleClass = value;
                 }
@@ -152,9 +150,7 @@ namespace DataVectorBaseItems
             }
             set
             {
-                int old_value = m_ZOrder;
-
-                if (old_value != value)
+                if (m_ZOrder != value)
                 {
                     m_ZOrder = value;
                 }

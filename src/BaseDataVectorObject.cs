@@ -47,7 +47,7 @@ namespace DataVectorBaseItems
 			aoh.BeforeParamObjChange += new ParamObject.ParamObjChangeHandler(AnnotHolder_OnStartChangeHandler);
 			aoh.AfterParamObjChange += new ParamObject.ParamObjChangeHandler(AnnotHolder_OnEndChangeHandler);
 			IList localList = paramObjectManager as IList;
-			if (localList != null && aoh != null)
+			if (localList != null)
 				{
 				localList.Add(aoh);
 				}
@@ -222,7 +222,7 @@ namespace DataVectorBaseItems
 			for (int i = 0; i < m_AxisObjects.Count; i++)
 				{
 				Obj.GetAxisByIndex(i, out TheDestinationAxis);
-				TheSourceAxis = m_AxisObjects[i] as IVectorAxis;
+				TheSourceAxis = m_AxisObjects[i];
 				if (TheDestinationAxis != null && TheSourceAxis != null)
 					{
 					TheSourceAxis.CopyTo(TheDestinationAxis);
@@ -242,31 +242,27 @@ namespace DataVectorBaseItems
 				this.m_OriginalDataVector.CloneTo(out TheNewObject.m_OriginalDataVector);
 				}
 
-			if (this != null)
+			IDataVector tempDataVector = null;
+			IDataVector newDataVector = null;
+			foreach (int inKey in SupportDataVectors.Keys)
 				{
-				IDataVector tempDataVector = null;
-				IDataVector newDataVector = null;
-				foreach (int inKey in SupportDataVectors.Keys)
+				tempDataVector = SupportDataVectors[inKey];
+				if (tempDataVector != null)
 					{
-					tempDataVector = SupportDataVectors[inKey];
-					if (tempDataVector != null)
+					tempDataVector.CloneTo(out newDataVector);
+					if (newDataVector != null)
 						{
-						tempDataVector.CloneTo(out newDataVector);
-						if (newDataVector != null)
+						// Support entries with the same key in the destination are replaced,
+						// and destination keys missing from this curve are kept.
+						if (TheNewObject.SupportDataVectors.ContainsKey(inKey))
 							{
-							// Support entries with the same key in the destination are replaced,
-							// and destination keys missing from this curve are kept.
-							if (TheNewObject.SupportDataVectors.ContainsKey(inKey))
-								{
-								TheNewObject.SupportDataVectors.Remove(inKey);
-								}
-							TheNewObject.SupportDataVectors.Add(inKey, newDataVector);
+							TheNewObject.SupportDataVectors.Remove(inKey);
 							}
-
-
+						TheNewObject.SupportDataVectors.Add(inKey, newDataVector);
 						}
-					}
 
+
+					}
 				}
 
 			return true;
@@ -428,13 +424,11 @@ namespace DataVectorBaseItems
 
 		public bool GetAxisTypes(out List<DimensionTypes> DimensionList)
 			{
-			int InternalIndex = 0;
 			DimensionList = new List<DimensionTypes>();
 
 			foreach (IVectorAxis va in m_AxisObjects)
 				{
 				DimensionList.Add(va.DimensionType);
-				InternalIndex++;
 				}
 
 			return (true);
@@ -526,8 +520,6 @@ namespace DataVectorBaseItems
 				// holding only the clone is made active and the old one is restored afterwards.
 				ConCxt.SetActiveContainer(NewContainer);
 
-				List<IChangeItem> TempList = new List<IChangeItem>(ChangeList);
-
 				// index must not exceed ChangeList.Count. Commands that cannot be created from
 				// their XML are skipped without notice.
 				for (int i = 0; i < index; i++)
@@ -540,7 +532,7 @@ namespace DataVectorBaseItems
 						}
 					}
 
-				if ( ret != null && TempList != null)
+				if ( ret != null)
 					{
 					ret.ChangeList.Clear();
 					// The rebuilt curve gets just the replayed part of the history and its own

@@ -37,20 +37,18 @@ namespace DataVectorBaseItems
         /// </summary>
         public bool CopyTo(ISignatureObjectList Obj)
         {
-            ISignatureObjectList Other = Obj;
-
-            if (Other != null)
+            if (Obj != null)
             {
                 SignatureInfo Temp = new SignatureInfo();
 
-                Other.Clear();
+                Obj.Clear();
                 foreach (SignatureInfo SigInfo in signatureObjects)
                 {
                     Temp = new SignatureInfo();
                     Temp.Filename = SigInfo.Filename;
                     Temp.Meaning = SigInfo.Meaning;
                     Temp.Status = SigInfo.Status;
-                    Other.Add(Temp);
+                    Obj.Add(Temp);
                 }
             }
 
