@@ -896,10 +896,10 @@ namespace DataVectorBaseItems
             MaxValue = 0.0;
             double Temp = 0.0;
 
-            int DataArrayLength = NumElements;
+            int ElementCount = NumElements;
 
-            if (StartIndex >= 0 && StartIndex < DataArrayLength
-            && EndIndex >= 0 && EndIndex < DataArrayLength)
+            if (StartIndex >= 0 && StartIndex < ElementCount
+            && EndIndex >= 0 && EndIndex < ElementCount)
             {
                 // In implicit mode the positions are evenly spaced, so the computed positions at the
                 // two end indices are the extremes.
